@@ -1,0 +1,51 @@
+using UnityEngine;
+using UnityEngine.AI;
+
+
+public class MoveTruck : MonoBehaviour {
+    private NavMeshAgent nav;
+    private int i;
+    public Transform Move1_1, Move1_2;
+   
+
+    void Start()
+    {
+        nav = GetComponent<NavMeshAgent>();
+        i = 1;
+    }
+
+    void Update()
+    {
+       
+       
+        if(i == 1)
+        {
+            nav.SetDestination(Move1_1.position);
+            if (Vector3.Distance(nav.destination, nav.transform.position) <= nav.stoppingDistance)
+            {
+                if (!nav.hasPath || nav.velocity.sqrMagnitude == 0f)
+                {
+
+                    i = 2;
+                    
+
+                }
+            }
+        }
+        else if (i == 2)
+        {
+            nav.SetDestination(Move1_2.position);
+            if (Vector3.Distance(nav.destination, nav.transform.position) <= nav.stoppingDistance)
+            {
+                if (!nav.hasPath || nav.velocity.sqrMagnitude == 0f)
+                {
+
+                    i = 2;
+
+
+                }
+            }
+        }
+    }
+  
+}

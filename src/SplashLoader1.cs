@@ -1,0 +1,30 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+
+public class SplashLoader1 : MonoBehaviour {
+    protected AsyncOperation asyncLoad;
+    protected bool sessionHasBegun;
+    public Image Bar;
+
+    // Use this for initialization
+    void Start()
+    {
+        ClickAsync();
+    }
+
+    public void ClickAsync()
+    {
+        StartCoroutine(LoadLevelWithBar());
+    }
+
+    IEnumerator LoadLevelWithBar()
+    {
+        while (!asyncLoad.isDone)
+        {
+            Bar.fillAmount = asyncLoad.progress / 1f;
+
+            yield return null;
+        }
+    }
+}
