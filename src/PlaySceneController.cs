@@ -8,7 +8,7 @@ public class PlaySceneController : MonoBehaviour
 {
 	public static PlaySceneController Instance = null; 
 	FirstScript FirstScriptIn;
-	public SmoothCamera SmoothCameraIn;
+	public SmoothCamera2 SmoothCameraIn;
 	public SmoothCamera2 SmoothCameraIn2;
 	public GameObject Camera1;
 	public GameObject Camera2;
