@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -85,6 +86,8 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
+
+		public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
 		public Component GetComponent(Type type)
 		{
