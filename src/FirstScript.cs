@@ -41,7 +41,11 @@ public class FirstScript : MonoBehaviour
 
 	void Start()
 	{
+		// The saved choices (0 on, 1 off; a missing key reads 0) apply before any sound plays.
+		GlobalData.isSound = PlayerPrefs.GetInt("Sound") == 0;
+		GlobalData.isMusic = PlayerPrefs.GetInt("Music") == 0;
 		SoundScripts.Instance.PlaySounds(SoundScripts.Instance.MainToplayAudio);
+		if (!GlobalData.isMusic) { SoundScripts.Instance.MuteBGSounds(); }
 		// Each key is written only when absent, so running again never overwrites the player's
 		// saved progress or choices.
 		if (!PlayerPrefs.HasKey("PlayerName")) { PlayerPrefs.SetString("PlayerName", string.Empty); }
@@ -162,12 +166,14 @@ public class FirstScript : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("Music", 1);
 			GlobalData.isMusic = false;
+			SoundScripts.Instance.MuteBGSounds();
 			SS_MusicText.text = "OFF";
 		}
 		else
 		{
 			PlayerPrefs.SetInt("Music", 0);
 			GlobalData.isMusic = true;
+			SoundScripts.Instance.UnMuteBGSounds();
 			SS_MusicText.text = "ON";
 		}
 	}

@@ -12,8 +12,7 @@ using UnityEngine.UI;
 	public int MaxLapNo;
 
 	/// <summary>
-	/// The selected track, 1 to 5. Zero until a track is clicked, even though Start highlights
-	/// track 1.
+	/// The selected track, 1 to 5. Start selects track 1.
 	/// </summary>
 	public int ModeNo;
 	
@@ -66,6 +65,7 @@ using UnityEngine.UI;
 		LoadingObj.SetActive (false);
 
 		HighlightImg [0].SetActive (true);
+		ModeNo = 1;
 
 		// FirstScript.Instance is read here; the buy functions use it to open the store when coins
 		// fall short.
@@ -367,7 +367,7 @@ using UnityEngine.UI;
 	
 	/// <summary>
 	/// ModeNo 1 to 5 maps to build index ModeNo + 1, so track 1 loads scene 2 and track 5 loads
-	/// scene 6. Any other ModeNo, including 0 before a track is clicked, loads nothing.
+	/// scene 6. Any other ModeNo loads nothing.
 	/// </summary>
 	public void AllTrackEnum1()
 	{
@@ -462,8 +462,7 @@ using UnityEngine.UI;
 			if(ModeNo == 3 && PlayerPrefs.GetInt("Track3") == 1)
 			{
 				iTween.ScaleTo (LapPanel[2].gameObject, iTween.Hash ("x", 1f, "y", 1f, "z", 1f,"time",1f,"easetype", iTween.EaseType.spring));
-				// The panel moves to y 20 here, while the track 3 click moves it to 30.
-				iTween.MoveTo (LapPanel[2].gameObject, iTween.Hash ("y", 20f,"islocal",true,"time",1f,"easetype", iTween.EaseType.easeOutExpo,"ignoretimescale",true));
+				iTween.MoveTo (LapPanel[2].gameObject, iTween.Hash ("y", 30f,"islocal",true,"time",1f,"easetype", iTween.EaseType.easeOutExpo,"ignoretimescale",true));
 				
 				if ((PlayerPrefs.GetInt("Mode3_2") == 1))
 				{

@@ -77,7 +77,7 @@ public class MainMenuScripts : MonoBehaviour
 
         // The ChangeEnumFunc calls below wait one frame, so their screen choice lands after the
         // direct SetActive loops later in Start and overrides them.
-        if (GlobalData.CanvasBool == 0)
+        if (GlobalData.CanvasBool == 0 && PlayerPrefs.GetString("PlayerName") != string.Empty)
         {
             StartCoroutine(ChangeEnumFunc("MainMenu"));
         }
@@ -87,8 +87,6 @@ public class MainMenuScripts : MonoBehaviour
         }
         else if (GlobalData.CanvasBool == 2)
         {
-            // Only the PlayerSelect entry resets moveIndx; iHorseNo is not touched here, so the
-            // two can disagree on this path.
             moveIndx = 0;
             StartCoroutine(ChangeEnumFunc("PlayerSelect"));
         }
@@ -219,6 +217,7 @@ public class MainMenuScripts : MonoBehaviour
         }
         // Must run after iHorseNo is settled above so the buttons, price and textures match the
         // chosen horse.
+        moveIndx = GlobalData.iHorseNo;
         SetHorseNJockyValFunc();
 
     }
@@ -594,6 +593,8 @@ public class MainMenuScripts : MonoBehaviour
     public void SN_OKBtnFunc()
     {
         SoundScripts.Instance.CreateSound(SoundScripts.Instance.BtnClick, transform);
+        PlayerPrefs.SetString("PlayerName", SN_InputText.text);
+        StartCoroutine(ChangeEnumFunc("MainMenu"));
     }
     #endregion
     #region MainMenu

@@ -116,9 +116,9 @@ public class PlaySceneController : MonoBehaviour
 		// Adds one more frame's deltaTime for display only; timeLeft itself is not changed here.
 		var timer = timeLeft + Time.deltaTime;
 		// Whole minutes, then seconds with two decimals. For example, 75.5 becomes "1" and
-		// "15.50", shown as "1:15.50". Seconds are not zero-padded, so 62.3 shows as "1:2.30".
+		// "15.50", shown as "1:15.50". Seconds are zero-padded, so 62.3 shows as "1:02.30".
 		string minutes = ((int)timer / 60).ToString();
-		string seconds = (timer % 60).ToString("f2");
+		string seconds = (timer % 60).ToString("00.00");
 		Gp_Time.text= ""+minutes + ":" + seconds;
 		Comp_Time.text= ""+minutes + ":" + seconds;
 	}
@@ -181,17 +181,6 @@ public class PlaySceneController : MonoBehaviour
 			}
 			
 			yield return new WaitForSeconds(0.2f);
-			// Rank numbers 0 to 2 are the top three places and get the win picture; every other
-			// rank gets the fail picture.
-			if(AllHorseScripts[0].HorsesRankNo>=0 && AllHorseScripts[0].HorsesRankNo <=2)
-			{
-				ComplImg.sprite=Wins;
-			}else
-			{
-				ComplImg.sprite=Fails;
-			}
-
-
 			// HorsesRankNo is zero-based, so 1 is added for display.
 			RankTxt.text=""+(AllHorseScripts[0].HorsesRankNo+1);
 		
@@ -215,7 +204,7 @@ public class PlaySceneController : MonoBehaviour
 				}
 			}
 			yield return new WaitForSeconds(0.2f);
-			RankTxt.text=""+(AllHorseScripts[1].HorsesRankNo+1);
+			RankTxt.text=""+(AllHorseScripts1[0].HorsesRankNo+1);
 			for(int i=0;i<AllHorseScriptsTemp.Count;i++)
 			{
 				CS_TMPRankNameList[i].text=""+AllHorseScriptsTemp[i].HorsesNames;
@@ -235,7 +224,7 @@ public class PlaySceneController : MonoBehaviour
 				}
 			}
 			yield return new WaitForSeconds(0.2f);
-			RankTxt.text=""+(AllHorseScripts[2].HorsesRankNo+1);
+			RankTxt.text=""+(AllHorseScripts2[0].HorsesRankNo+1);
 			for(int i=0;i<AllHorseScriptsTemp.Count;i++)
 			{
 				CS_TMPRankNameList[i].text=""+AllHorseScriptsTemp[i].HorsesNames;
@@ -255,7 +244,7 @@ public class PlaySceneController : MonoBehaviour
 				}
 			}
 			yield return new WaitForSeconds(0.2f);
-			RankTxt.text=""+(AllHorseScripts[3].HorsesRankNo+1);
+			RankTxt.text=""+(AllHorseScripts3[0].HorsesRankNo+1);
 			for(int i=0;i<AllHorseScriptsTemp.Count;i++)
 			{
 				CS_TMPRankNameList[i].text=""+AllHorseScriptsTemp[i].HorsesNames;
@@ -275,13 +264,20 @@ public class PlaySceneController : MonoBehaviour
 				}
 			}
 			yield return new WaitForSeconds(0.2f);
-			RankTxt.text=""+(AllHorseScripts[4].HorsesRankNo+1);
+			RankTxt.text=""+(AllHorseScripts4[0].HorsesRankNo+1);
 			for(int i=0;i<AllHorseScriptsTemp.Count;i++)
 			{
 				CS_TMPRankNameList[i].text=""+AllHorseScriptsTemp[i].HorsesNames;
 			}
 		}
-
+		// Places 1 to 3 get the win picture; every other place gets the fail picture.
+		if(GlobalData.iposition>=1 && GlobalData.iposition <=3)
+		{
+			ComplImg.sprite=Wins;
+		}else
+		{
+			ComplImg.sprite=Fails;
+		}
 		
 		
 		
@@ -313,12 +309,12 @@ public class PlaySceneController : MonoBehaviour
 		print ("== TotalCoinsT == "+TotalCoinsT);
 		print ("== Coins == "+ PlayerPrefs.GetInt ("Coins"));
 		// iposition below 3 means first or second place. Each mode unlocks track 2 after a lap-1
-		// race and track 3 after a lap-2 race. The Mode1 lap-2 branch checks no position.
+		// race and track 3 after a lap-2 race.
 		if (LevelSelectScripts.Instance.ModeNo == 1 && GlobalData.iLapNo == 1 && GlobalData.iposition < 3) {
 			PlayerPrefs.SetInt ("Mode1_2", 1);
 			PlayerPrefs.Save ();
 			print ("== PlayerPrefs.SetInt (\"Mode1_2\") == "+ PlayerPrefs.GetInt ("Mode1_2"));
-		} else if (LevelSelectScripts.Instance.ModeNo == 1 && GlobalData.iLapNo == 2) {
+		} else if (LevelSelectScripts.Instance.ModeNo == 1 && GlobalData.iLapNo == 2 && GlobalData.iposition < 3) {
 			PlayerPrefs.SetInt ("Mode1_3", 1);
 			PlayerPrefs.Save ();
 		} else if (LevelSelectScripts.Instance.ModeNo == 2 && GlobalData.iLapNo == 1 && GlobalData.iposition < 3) {
@@ -464,10 +460,9 @@ public class PlaySceneController : MonoBehaviour
 		
 		
 
-		// SelectAnv is 1-based, so track i is shown when SelectAnv equals i+1. If the key has
-		// never been set it reads 0, and every track is hidden.
+		// ModeNo is 1-based, so track i is shown when ModeNo equals i+1.
 		for (int i = 0; i < TrackSelect.Count; i++) {
-			if (i+1== PlayerPrefs.GetInt("SelectAnv")) {
+			if (i+1== LevelSelectScripts.Instance.ModeNo) {
 				
 				TrackSelect [i].SetActive (true);
 			} else {
@@ -487,15 +482,16 @@ public class PlaySceneController : MonoBehaviour
 		// Horse 0 takes the player's saved name. The others each draw from what is left, so the
 		// copy needs at least as many names as there are rivals. This loop also indexes the other
 		// teams' lists with the count of team 0, so all teams need at least that many entries.
+		List<HorseScripts> NameHorseScripts = new List<HorseScripts>[] {AllHorseScripts, AllHorseScripts1, AllHorseScripts2, AllHorseScripts3, AllHorseScripts4}[GlobalData.iHorseNo];
 		for(int i=0;i<AllHorseScripts.Count;i++)
 		{
 			if(i==0)
 			{
-				AllHorseScripts[i].HorsesNames = PlayerPrefs.GetString ("PlayerName");
+				NameHorseScripts[i].HorsesNames = PlayerPrefs.GetString ("PlayerName");
 			}else
 			{
 				int rndHorsesNo = UnityEngine.Random.Range (0,FirstScript.Instance.AllHorsesNames2.Count);
-				AllHorseScripts[i].HorsesNames = FirstScript.Instance.AllHorsesNames2[rndHorsesNo];
+				NameHorseScripts[i].HorsesNames = FirstScript.Instance.AllHorsesNames2[rndHorsesNo];
 				FirstScript.Instance.AllHorsesNames2.RemoveAt(rndHorsesNo);
 			}
 			
@@ -611,9 +607,10 @@ public class PlaySceneController : MonoBehaviour
 		GlobalData.iGameStart = true;
 		yield return new WaitForSeconds(1.0f);
 		// Looks up the sound objects by the name Unity gives spawned copies. This waits one second
-		// so CreateSound has created them. It throws if either is missing.
-		AllHorsSoundObj=GameObject.Find("AllHorseRun(Clone)").gameObject;
-		GamePlayBGSoundObj=GameObject.Find("GamePlayBGSound(Clone)").gameObject;
+		// so CreateSound has created them. With Sound off there are none, and an empty object
+		// stands in for each.
+		AllHorsSoundObj=GameObject.Find("AllHorseRun(Clone)") ?? new GameObject("AllHorseRun");
+		GamePlayBGSoundObj=GameObject.Find("GamePlayBGSound(Clone)") ?? new GameObject("GamePlayBGSound");
 		
 		Pausebool = true;
 		PauseBtn.GetComponent<Button> ().interactable = true;

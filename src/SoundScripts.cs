@@ -74,12 +74,12 @@ public class SoundScripts : MonoBehaviour {
 
     public void MuteBGSounds()
     {
-        
+        MainToplayAudio.mute = true;
     }
 
     public void UnMuteBGSounds()
     {
-        
+        MainToplayAudio.mute = false;
     }
 
 

@@ -165,7 +165,6 @@ namespace UnityEngine
 				else if (obj is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
 			}
 			Destroyed.Clear();
-			Debug.Flush();
 
 			if (PendingLoad != null)
 			{
@@ -200,6 +199,7 @@ namespace UnityEngine
 		public static void Run(float seconds)
 		{
 			for (float t = 0; t < seconds - Step / 2; t += Step) { Frame(); }
+			Debug.Flush();
 		}
 	}
 
