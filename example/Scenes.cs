@@ -12,8 +12,8 @@ using UnityStandardAssets.Water;
 public static class Scenes
 {
 	// Speeds of each team's own horse (child 0) and of the four rivals in every team.
-	static readonly float[] PlayerSpeeds = { 16.5f, 17.5f, 18f, 18.5f, 19f };
-	static readonly float[] RivalSpeeds = { 17f, 16f, 15f, 14f };
+	static readonly float[] PlayerSpeeds = { 16.5f, 17.5f, 18f, 19.5f, 20f };
+	static readonly float[] RivalSpeeds = { 19f, 18f, 17f, 15f };
 	const int WaypointCount = 20;
 	const float TrackRadius = 20f;
 
