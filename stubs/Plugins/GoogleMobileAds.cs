@@ -10,9 +10,9 @@ namespace GoogleMobileAds.Api
 	{
 		readonly AdPosition position;
 		public BannerView(AdPosition position) { this.position = position; }
-		public void LoadAd() => Console.WriteLine("Ads: banner loaded");
-		public void Show() => Console.WriteLine("Ads: would show a banner at the " + position);
-		public void Destroy() => Console.WriteLine("Ads: banner destroyed");
+		public void LoadAd() => UnityEngine.Debug.Log("Ads: banner loaded");
+		public void Show() => UnityEngine.Debug.Log("Ads: would show a banner at the " + position);
+		public void Destroy() => UnityEngine.Debug.Log("Ads: banner destroyed");
 	}
 
 	// A full-screen ad: an interstitial or a video.
@@ -20,7 +20,7 @@ namespace GoogleMobileAds.Api
 	{
 		readonly string kind;
 		public InterstitialAd(string kind) { this.kind = kind; }
-		public void LoadAd() => Console.WriteLine("Ads: " + kind + " loaded");
-		public void Show() => Console.WriteLine("Ads: would show " + kind);
+		public void LoadAd() => UnityEngine.Debug.Log("Ads: " + kind + " loaded");
+		public void Show() => UnityEngine.Debug.Log("Ads: would show " + kind);
 	}
 }

@@ -8,7 +8,7 @@ namespace TheNextFlow.UnityPlugins
 	{
 		public static void OpenAlertDialog(string title, string message, string ok, Action onOk)
 		{
-			Console.WriteLine("Dialog: " + title + ": " + message + " [" + ok + "]");
+			UnityEngine.Debug.Log("Dialog: " + title + ": " + message + " [" + ok + "]");
 			onOk();
 		}
 	}

@@ -28,15 +28,18 @@ namespace UnityEngine
 		{
 			string line = message?.ToString() ?? "Null";
 			if (line == lastLine) { repeats++; return; }
-			Flush();
+			if (repeats > 0) { Console.WriteLine("(the line above {0} more times)", repeats); }
+			repeats = 0;
 			Console.WriteLine(line);
 			lastLine = line;
 		}
 
+		// Writes the count of repeats; the next line is written whatever it is.
 		internal static void Flush()
 		{
 			if (repeats > 0) { Console.WriteLine("(the line above {0} more times)", repeats); }
 			repeats = 0;
+			lastLine = null;
 		}
 	}
 
@@ -63,7 +66,7 @@ namespace UnityEngine
 			return Engine.PendingLoad;
 		}
 
-		public static void OpenURL(string url) => Console.WriteLine("OpenURL: " + url);
+		public static void OpenURL(string url) => Debug.Log("OpenURL: " + url);
 
 		// The machine's network state, unless set.
 		public static NetworkReachability internetReachability
