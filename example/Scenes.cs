@@ -147,6 +147,7 @@ public static class Scenes
 		}
 		levels.LoadingObj = Make("Loading", levelSelect);
 		levels.LoadingObj.AddComponent<SplashLoader>().Bar = Make("Bar", levels.LoadingObj).AddComponent<Image>();
+		levels.LoadingObj.GetComponent<SplashLoader>().Bar.fillAmount = 0f;
 		levels.LoadingObj.SetActive(false);
 		Fill(levels, Make("Tracks", levelSelect));
 	}

@@ -10,15 +10,15 @@ using Xunit;
 
 static class Play
 {
+	// GlobalData's values at launch, read before any test has run the game.
+	static readonly FieldInfo[] GlobalFields = typeof(GlobalData).GetFields(BindingFlags.Static | BindingFlags.Public).Where(f => !f.IsLiteral).ToArray();
+	static readonly object[] LaunchValues = GlobalFields.Select(f => f.GetValue(null)).ToArray();
+
 	// As a new run of the program: no saved keys but those setup writes, GlobalData as at launch.
 	public static void Start(Action setup = null)
 	{
 		PlayerPrefs.DeleteAll();
-		foreach (FieldInfo field in typeof(GlobalData).GetFields(BindingFlags.Static | BindingFlags.Public))
-		{
-			if (!field.IsLiteral) { field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null); }
-		}
-		typeof(GlobalData).TypeInitializer.Invoke(null, null);
+		for (int i = 0; i < GlobalFields.Length; i++) { GlobalFields[i].SetValue(null, LaunchValues[i]); }
 		PlaySceneController.TimeStart = false;
 		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		setup?.Invoke();

@@ -133,7 +133,6 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
-			Time.unscaledDeltaTime = Step;
 			Time.deltaTime = Step * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Time.frameCount++;
@@ -203,18 +202,16 @@ namespace UnityEngine
 		}
 	}
 
-	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float Until;
 		// Counts scaled game time: it never ends while Time.timeScale is 0.
 		public WaitForSeconds(float seconds) { Until = Time.time + seconds; }
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
+	public sealed class WaitForEndOfFrame { }
 
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal MonoBehaviour Owner;
 		internal IEnumerator Routine;

@@ -17,8 +17,6 @@ namespace UnityEngine
 		// False for null and for destroyed objects, as `if (obj)` is in Unity.
 		public static implicit operator bool(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
 
-		public override string ToString() => name;
-
 		// Copies a GameObject with its children and components into the scene as "name(Clone)".
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
@@ -140,7 +138,6 @@ namespace UnityEngine
 
 		public GameObject gameObject => owner;
 		public Transform transform => owner.transform;
-		public string tag { get => owner.tag; set => owner.tag = value; }
 		public T GetComponent<T>() => owner.GetComponent<T>();
 
 		// The engine's own parts (sound, navigation) wake and run through these.

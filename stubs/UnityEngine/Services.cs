@@ -11,9 +11,8 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get; internal set; }
-		public static float unscaledDeltaTime { get; internal set; }
 		public static float time { get; internal set; }
-		public static int frameCount { get; internal set; }
+		internal static int frameCount { get; set; }
 		public static float timeScale = 1f;
 	}
 
@@ -92,7 +91,7 @@ namespace UnityEngine
 				{
 					string[] parts = line.Split('\t', 3);
 					if (parts.Length < 3) { continue; }
-					values[parts[1]] = parts[0] == "int" ? int.Parse(parts[2]) : parts[0] == "float" ? float.Parse(parts[2], System.Globalization.CultureInfo.InvariantCulture) : (object)parts[2];
+					values[parts[1]] = parts[0] == "int" ? int.Parse(parts[2]) : (object)parts[2];
 				}
 				return values;
 			}
@@ -100,17 +99,14 @@ namespace UnityEngine
 
 		public static bool HasKey(string key) => Values.ContainsKey(key);
 		public static int GetInt(string key) => Values.TryGetValue(key, out object v) && v is int i ? i : 0;
-		public static float GetFloat(string key) => Values.TryGetValue(key, out object v) && v is float f ? f : 0f;
 		public static string GetString(string key) => Values.TryGetValue(key, out object v) && v is string s ? s : string.Empty;
 		public static void SetInt(string key, int value) => Values[key] = value;
-		public static void SetFloat(string key, float value) => Values[key] = value;
 		public static void SetString(string key, string value) => Values[key] = value;
 		public static void DeleteAll() => Values.Clear();
 
 		public static void Save()
 		{
-			File.WriteAllLines(FilePath, Values.Select(p => (p.Value is int ? "int" : p.Value is float ? "float" : "string") + "\t" + p.Key + "\t"
-				+ (p.Value is float f ? f.ToString(System.Globalization.CultureInfo.InvariantCulture) : p.Value)));
+			File.WriteAllLines(FilePath, Values.Select(p => (p.Value is int ? "int" : "string") + "\t" + p.Key + "\t" + p.Value));
 		}
 
 		// The saved keys and values, sorted by key: for the host's listing.
