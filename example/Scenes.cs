@@ -119,6 +119,7 @@ public static class Scenes
 		Fill(menu, menu.AllScreens[3], "SN_InputText");
 		Fill(menu, playerSelect, "SpeedFillImg", "StrengthFillImg", "DiffFillImg", "PS_Right", "PS_Left", "PS_BuyCoinsText", "PS_CoinTxt", "PS_Next", "PS_Buy",
 			"Equip2", "Equip3", "Equip4", "Equip5", "Unlocked2", "Unlocked3", "Unlocked4", "Unlocked5");
+		foreach (GameObject equip in new[] { menu.Equip2, menu.Equip3, menu.Equip4, menu.Equip5 }) { equip.SetActive(false); }
 		GameObject cubes = Make("Cubes");
 		menu.Cube1 = Make("Cube1", cubes, 0).transform;
 		menu.Cube2 = Make("Cube2", cubes, 10).transform;
