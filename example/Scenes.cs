@@ -94,8 +94,9 @@ public static class Scenes
 			{
 				// One prefab per sound; the one-shot ones remove themselves.
 				GameObject prefab = Make(field.Name);
-				prefab.AddComponent<AudioSource>().loop = field.Name == "AllHorseRun" || field.Name == "GamePlayBGSound";
-				if (!prefab.GetComponent<AudioSource>().loop) { prefab.AddComponent<RemoveSounds>().RemoveSoundTime = 1f; }
+				bool loops = field.Name == "AllHorseRun" || field.Name == "GamePlayBGSound";
+				prefab.AddComponent<AudioSource>().loop = loops;
+				if (!loops) { prefab.AddComponent<RemoveSounds>().RemoveSoundTime = 1f; }
 				Engine.Prefab(prefab);
 				field.SetValue(sounds, prefab);
 			}
@@ -147,8 +148,9 @@ public static class Scenes
 			levels.UnlockImg[t - 2].transform.localScale = Vector3.zero;
 		}
 		levels.LoadingObj = Make("Loading", levelSelect);
-		levels.LoadingObj.AddComponent<SplashLoader>().Bar = Make("Bar", levels.LoadingObj).AddComponent<Image>();
-		levels.LoadingObj.GetComponent<SplashLoader>().Bar.fillAmount = 0f;
+		Image bar = Make("Bar", levels.LoadingObj).AddComponent<Image>();
+		bar.fillAmount = 0f;
+		levels.LoadingObj.AddComponent<SplashLoader>().Bar = bar;
 		levels.LoadingObj.SetActive(false);
 		Fill(levels, Make("Tracks", levelSelect));
 	}
