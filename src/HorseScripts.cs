@@ -30,11 +30,14 @@ public class HorseScripts : MonoBehaviour {
     bool isRunning;
     int WayPointsPassed;
     HorseScripts[] AllHorses;
+    TextMesh RankText;
 
     public void StartGameFunc()
     {
         // Only the chosen team is active, so these are the horses racing.
         AllHorses = FindObjectsOfType<HorseScripts>();
+        PlaySceneController Controller = PlaySceneController.Instance;
+        RankText = new List<TextMesh>[] {Controller.AllHorseRankTextList, Controller.AllHorseRankTextList1, Controller.AllHorseRankTextList2, Controller.AllHorseRankTextList3, Controller.AllHorseRankTextList4}[GlobalData.iHorseNo][HorsesIndex];
         isRunning = true;
     }
 
@@ -79,6 +82,7 @@ public class HorseScripts : MonoBehaviour {
                 HorsesRankNo++;
             }
         }
+        RankText.text = "" + (HorsesRankNo + 1);
         if (HorsesIndex == 0)
         {
             StartCoroutine(RaceFinishedEnum());
@@ -102,6 +106,7 @@ public class HorseScripts : MonoBehaviour {
                 HorsesRankNo++;
             }
         }
+        RankText.text = "" + (HorsesRankNo + 1);
     }
 
     /// <summary>

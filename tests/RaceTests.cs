@@ -46,6 +46,7 @@ public class RaceTests
 		Assert.True(Vector3.Distance(start, horses[0].transform.position) > 30);
 		Assert.Equal(new[] { 0, 1, 2, 3, 4 }, horses.Select(h => h.HorsesRankNo).OrderBy(r => r));
 		Assert.Equal((0, 4), (horses[1].HorsesRankNo, horses[4].HorsesRankNo));
+		Assert.Equal(horses.Select(h => "" + (h.HorsesRankNo + 1)), play.AllHorseRankTextList.Select(t => t.text));
 		Assert.InRange(GlobalData.LapCoins, 1, 4);
 		Assert.Contains(play.AllCoins, c => !c.activeSelf);
 		Assert.Equal("" + GlobalData.LapCoins, play.GP_LapCoinsText.text);
