@@ -54,13 +54,13 @@ public static class Program
 	{
 		foreach (GameObject root in target != null ? new[] { target } : Engine.RootObjects.ToArray())
 		{
-			if (root.activeInHierarchy) { Print(root, 0); }
+			if (root.activeInHierarchy) { Print(root, 0, target != null); }
 		}
 		foreach (string label in Engine.Labels) { Console.WriteLine("GUI: " + label); }
 		Console.WriteLine("PlayerPrefs: " + string.Join(", ", PlayerPrefs.All.Select(p => p.Key + "=" + p.Value)));
 	}
 
-	static void Print(GameObject go, int depth)
+	static void Print(GameObject go, int depth, bool named = false)
 	{
 		string line = new string(' ', depth * 2) + go.name;
 		string scripts = string.Join(", ", go.GetComponents<MonoBehaviour>().Select(m => m.GetType().Name));
@@ -78,7 +78,8 @@ public static class Program
 		if (go.GetComponent<AudioSource>() is AudioSource audio) { line += (audio.isPlaying ? " playing" : " stopped") + (audio.mute ? " muted" : ""); }
 		Vector3 scale = go.transform.localScale;
 		if (scale.x != 1f || scale.y != 1f || scale.z != 1f) { line += " scale " + scale; }
-		if (go.GetComponent<HorseScripts>() != null) { line += " at " + go.transform.position; }
+		if (go.GetComponent<HorseScripts>() != null || named) { line += " at " + go.transform.position; }
+		if (named) { line += " rotation " + go.transform.eulerAngles; }
 		Console.WriteLine(line);
 		for (int i = 0; i < go.transform.childCount; i++)
 		{
