@@ -19,10 +19,10 @@ public class rotateCam : MonoBehaviour {
 
     public IEnumerator Anim1()
     {
+        animbool = false;
         yield return new WaitForSeconds(4);
         transform.Rotate(speed1, Space.Self);
         StartCoroutine(Anim2());
-        animbool = false;
     }
     public IEnumerator Anim2()
     {

@@ -50,7 +50,9 @@ public class SceneryTests
 		Engine.Run(2.5f);
 		Assert.Equal(before, camera.eulerAngles.y);
 		Engine.Run(1f);
-		Assert.NotEqual(before, camera.eulerAngles.y);
+		Assert.Equal(before + 15f, camera.eulerAngles.y, 1);
+		Engine.Run(4f);
+		Assert.Equal(before, camera.eulerAngles.y, 1);
 	}
 
 	[Fact]
