@@ -18,20 +18,16 @@ public class SmothMoveCam : MonoBehaviour {
     {
         if (LRString == "Right")
         {
-            yRotCounter = 1;
+            yRotCounter += 1;
         }
         else if (LRString == "Left")
         {
-            yRotCounter = -1;
-        }
-        else
-        {
-            yRotCounter = 0;
+            yRotCounter -= 1;
         }
 
 
         yRotCounter = Mathf.Clamp(yRotCounter, yMinLimit, yMaxLimit);
-		transform.Rotate (0, yRotCounter, 0);
+		transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, yRotCounter, transform.localEulerAngles.z);
         print(transform.rotation.y * 100);
 	}
 

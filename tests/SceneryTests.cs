@@ -70,6 +70,8 @@ public class SceneryTests
 		look.LeftBtnFunc();
 		Engine.Run(1f);
 		Assert.Equal(345f, look.transform.localEulerAngles.y, 1);
+		Engine.Run(2f);
+		Assert.Equal(315f, look.transform.localEulerAngles.y, 1);
 	}
 
 	[Fact]
