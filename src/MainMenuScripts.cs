@@ -160,8 +160,7 @@ public class MainMenuScripts : MonoBehaviour
                     AllScreens[i].SetActive(false);
                 }
             }
-            // Scales AllScreens[0] although screen 3 was the one just enabled.
-            iTween.ScaleTo(AllScreens[0].gameObject, iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeOutExpo));
+            iTween.ScaleTo(AllScreens[3].gameObject, iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeOutExpo));
         }
         else
         {
