@@ -20,6 +20,7 @@ public class SplashLoader1 : MonoBehaviour {
 
     IEnumerator LoadLevelWithBar()
     {
+        asyncLoad = Application.LoadLevelAsync(1);
         while (!asyncLoad.isDone)
         {
             Bar.fillAmount = asyncLoad.progress / 1f;
