@@ -44,7 +44,7 @@ public static class Program
 			object[] args = method.GetParameters().Length == 0 ? null : new object[] { int.TryParse(arg, out int number) ? number : arg };
 			try { method.Invoke(script, args); }
 			catch (TargetInvocationException e) { Console.Error.WriteLine(e.InnerException); }
-			catch (Exception e) when (!(e is TargetInvocationException)) { Console.WriteLine(methodName + " takes (" + string.Join(", ", method.GetParameters().Select(p => p.ParameterType.Name)) + ")"); }
+			catch (Exception) { Console.WriteLine(methodName + " takes (" + string.Join(", ", method.GetParameters().Select(p => p.ParameterType.Name)) + ")"); }
 			return;
 		}
 		Console.WriteLine("No public method " + methodName + " on " + target.name);
