@@ -1,4 +1,4 @@
-using System; using UnityEngine;
+using UnityEngine;
 
 namespace UnityStandardAssets.Water
 {
@@ -7,22 +7,22 @@ namespace UnityStandardAssets.Water
     {
         void Update()
         {
-            Renderer tempRend = GetComponent<Renderer>();
-            if (!tempRend)
+            Renderer rend = GetComponent<Renderer>();
+            if (!rend)
                 return;
 
-            Material tempMaterial = tempRend.sharedMaterial;
-            if (!tempMaterial)
+            Material mat = rend.sharedMaterial;
+            if (!mat)
                 return;
 
-            Vector4 tempVector4 = tempMaterial.GetVector("WaveSpeed");
-            float tempFloat = tempMaterial.GetFloat("_WaveScale");
-            float tempFloat2 = Time.time / 5;
+            Vector4 waveSpeed = mat.GetVector("WaveSpeed");
+            float waveScale = mat.GetFloat("_WaveScale");
+            float t = Time.time / 5;
 
-            Vector4 tempVector41 = tempVector4 * (tempFloat2 * tempFloat);
-            Vector4 tempVector42 = new Vector4(Mathf.Repeat(tempVector41.x, 1.0f), Mathf.Repeat(tempVector41.y, 1.0f), Mathf.Repeat(tempVector41.z, 1.0f), Mathf.Repeat(tempVector41.w, 1.0f));
+            Vector4 offset = waveSpeed * (t * waveScale);
+            Vector4 offsetClamped = new Vector4(Mathf.Repeat(offset.x, 1.0f), Mathf.Repeat(offset.y, 1.0f), Mathf.Repeat(offset.z, 1.0f), Mathf.Repeat(offset.w, 1.0f));
 
-            tempMaterial.SetVector("_WaveOffset", tempVector42);
+            mat.SetVector("_WaveOffset", offsetClamped);
         }
     }
 }
