@@ -36,7 +36,7 @@ public class MainMenuScripts : MonoBehaviour
     /// Fraction of the remaining distance covered each frame, so the camera eases in over several
     /// frames rather than at a fixed speed.
     /// </summary>
-    private float s_S = 0.125f;
+    private float smoothSpeed = 0.125f;
     /// <summary>
     /// Camera sits 6.5 units behind the chosen cube on z.
     /// </summary>
@@ -473,7 +473,7 @@ public class MainMenuScripts : MonoBehaviour
             Vector3 position = Cube1.transform.position + this.offset;
             if (smooth)
             {
-                transform.position = Vector3.Lerp(transform.position, position, s_S);
+                transform.position = Vector3.Lerp(transform.position, position, smoothSpeed);
             }
             else
             {
@@ -485,7 +485,7 @@ public class MainMenuScripts : MonoBehaviour
             Vector3 position = Cube2.transform.position + this.offset;
             if (smooth)
             {
-                transform.position = Vector3.Lerp(transform.position, position, s_S);
+                transform.position = Vector3.Lerp(transform.position, position, smoothSpeed);
             }
             else
             {
@@ -497,7 +497,7 @@ public class MainMenuScripts : MonoBehaviour
             Vector3 position = Cube3.transform.position + this.offset;
             if (smooth)
             {
-                transform.position = Vector3.Lerp(transform.position, position, s_S);
+                transform.position = Vector3.Lerp(transform.position, position, smoothSpeed);
             }
             else
             {
@@ -509,7 +509,7 @@ public class MainMenuScripts : MonoBehaviour
             Vector3 position = Cube4.transform.position + this.offset;
             if (smooth)
             {
-                transform.position = Vector3.Lerp(transform.position, position, s_S);
+                transform.position = Vector3.Lerp(transform.position, position, smoothSpeed);
             }
             else
             {
@@ -521,7 +521,7 @@ public class MainMenuScripts : MonoBehaviour
             Vector3 position = Cube5.transform.position + this.offset;
             if (smooth)
             {
-                transform.position = Vector3.Lerp(transform.position, position, s_S);
+                transform.position = Vector3.Lerp(transform.position, position, smoothSpeed);
             }
             else
             {
