@@ -4,21 +4,21 @@ using UnityEngine.AI;
 
 public class MoveTruck : MonoBehaviour {
     private NavMeshAgent nav;
-    private int i;
+    private int pointNo;
     public Transform Move1_1, Move1_2;
    
 
     void Start()
     {
         nav = GetComponent<NavMeshAgent>();
-        i = 1;
+        pointNo = 1;
     }
 
     void Update()
     {
        
        
-        if(i == 1)
+        if(pointNo == 1)
         {
             nav.SetDestination(Move1_1.position);
             if (Vector3.Distance(nav.destination, nav.transform.position) <= nav.stoppingDistance)
@@ -26,13 +26,13 @@ public class MoveTruck : MonoBehaviour {
                 if (!nav.hasPath || nav.velocity.sqrMagnitude == 0f)
                 {
 
-                    i = 2;
+                    pointNo = 2;
                     
 
                 }
             }
         }
-        else if (i == 2)
+        else if (pointNo == 2)
         {
             nav.SetDestination(Move1_2.position);
             if (Vector3.Distance(nav.destination, nav.transform.position) <= nav.stoppingDistance)
@@ -40,7 +40,7 @@ public class MoveTruck : MonoBehaviour {
                 if (!nav.hasPath || nav.velocity.sqrMagnitude == 0f)
                 {
 
-                    i = 2;
+                    pointNo = 2;
 
 
                 }
