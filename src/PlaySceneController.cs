@@ -850,8 +850,8 @@ public class PlaySceneController : MonoBehaviour
 			}
 			// Moves the panel up by the canvas reference height, which takes it off-screen. The
 			// pause panel's parent must have a CanvasScaler.
-			float ScrollRectH = GP_PauseScreen.transform.parent.transform.GetComponent<CanvasScaler>().referenceResolution.y;
-			iTween.MoveTo(GP_PauseScreen.gameObject, iTween.Hash("y", ScrollRectH,"islocal",true, "time", 1.0f, "easetype", iTween.EaseType.easeOutExpo,"ignoretimescale", true));
+			float CanvasHeight = GP_PauseScreen.transform.parent.transform.GetComponent<CanvasScaler>().referenceResolution.y;
+			iTween.MoveTo(GP_PauseScreen.gameObject, iTween.Hash("y", CanvasHeight,"islocal",true, "time", 1.0f, "easetype", iTween.EaseType.easeOutExpo,"ignoretimescale", true));
 			
 		}else if(GlobalData.iHorseNo==1)
 		{
@@ -859,8 +859,8 @@ public class PlaySceneController : MonoBehaviour
 			AllHorsesRigi1 [i].isKinematic = false;
 			AllHorseScripts1 [i].HorseAnim.enabled = true;
 			}
-			float ScrollRectH = GP_PauseScreen.transform.parent.transform.GetComponent<CanvasScaler>().referenceResolution.y;
-			iTween.MoveTo(GP_PauseScreen.gameObject, iTween.Hash("y", ScrollRectH,"islocal",true, "time", 1.0f, "easetype", iTween.EaseType.easeOutExpo,"ignoretimescale", true));
+			float CanvasHeight = GP_PauseScreen.transform.parent.transform.GetComponent<CanvasScaler>().referenceResolution.y;
+			iTween.MoveTo(GP_PauseScreen.gameObject, iTween.Hash("y", CanvasHeight,"islocal",true, "time", 1.0f, "easetype", iTween.EaseType.easeOutExpo,"ignoretimescale", true));
 			
 		}else if(GlobalData.iHorseNo==2)
 		{
@@ -868,8 +868,8 @@ public class PlaySceneController : MonoBehaviour
 			AllHorsesRigi2 [i].isKinematic = false;
 			AllHorseScripts2 [i].HorseAnim.enabled = true;
 			}
-			float ScrollRectH = GP_PauseScreen.transform.parent.transform.GetComponent<CanvasScaler>().referenceResolution.y;
-			iTween.MoveTo(GP_PauseScreen.gameObject, iTween.Hash("y", ScrollRectH,"islocal",true, "time", 1.0f, "easetype", iTween.EaseType.easeOutExpo,"ignoretimescale", true));
+			float CanvasHeight = GP_PauseScreen.transform.parent.transform.GetComponent<CanvasScaler>().referenceResolution.y;
+			iTween.MoveTo(GP_PauseScreen.gameObject, iTween.Hash("y", CanvasHeight,"islocal",true, "time", 1.0f, "easetype", iTween.EaseType.easeOutExpo,"ignoretimescale", true));
 			
 		}else if(GlobalData.iHorseNo==3)
 		{
@@ -877,16 +877,16 @@ public class PlaySceneController : MonoBehaviour
 			AllHorsesRigi3 [i].isKinematic = false;
 			AllHorseScripts3 [i].HorseAnim.enabled = true;
 			}
-			float ScrollRectH = GP_PauseScreen.transform.parent.transform.GetComponent<CanvasScaler>().referenceResolution.y;
-			iTween.MoveTo(GP_PauseScreen.gameObject, iTween.Hash("y", ScrollRectH,"islocal",true, "time", 1.0f, "easetype", iTween.EaseType.easeOutExpo,"ignoretimescale", true));
+			float CanvasHeight = GP_PauseScreen.transform.parent.transform.GetComponent<CanvasScaler>().referenceResolution.y;
+			iTween.MoveTo(GP_PauseScreen.gameObject, iTween.Hash("y", CanvasHeight,"islocal",true, "time", 1.0f, "easetype", iTween.EaseType.easeOutExpo,"ignoretimescale", true));
 		}else if(GlobalData.iHorseNo==4)
 		{
 			for (int i = 0; i < AllHorsesRigi4.Count; i++) {
 			AllHorsesRigi4 [i].isKinematic = false;
 			AllHorseScripts4 [i].HorseAnim.enabled = true;
 			}
-			float ScrollRectH = GP_PauseScreen.transform.parent.transform.GetComponent<CanvasScaler>().referenceResolution.y;
-			iTween.MoveTo(GP_PauseScreen.gameObject, iTween.Hash("y", ScrollRectH,"islocal",true, "time", 1.0f, "easetype", iTween.EaseType.easeOutExpo,"ignoretimescale", true));
+			float CanvasHeight = GP_PauseScreen.transform.parent.transform.GetComponent<CanvasScaler>().referenceResolution.y;
+			iTween.MoveTo(GP_PauseScreen.gameObject, iTween.Hash("y", CanvasHeight,"islocal",true, "time", 1.0f, "easetype", iTween.EaseType.easeOutExpo,"ignoretimescale", true));
 		}
 
 
