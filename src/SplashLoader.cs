@@ -43,7 +43,7 @@ public class SplashLoader : MonoBehaviour {
 
         while (!asyncLoad.isDone)
         {
-            Bar.fillAmount = asyncLoad.progress / 1f;
+            Bar.fillAmount = asyncLoad.progress;
 
             yield return null;
         }

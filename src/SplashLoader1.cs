@@ -23,7 +23,7 @@ public class SplashLoader1 : MonoBehaviour {
         asyncLoad = Application.LoadLevelAsync(1);
         while (!asyncLoad.isDone)
         {
-            Bar.fillAmount = asyncLoad.progress / 1f;
+            Bar.fillAmount = asyncLoad.progress;
 
             yield return null;
         }
