@@ -111,7 +111,7 @@ public class PlaySceneController : MonoBehaviour
 	{
 		if(TimeStart==true)
 		{
-			timeLeft += 1.0f * Time.deltaTime;
+			timeLeft += Time.deltaTime;
 		}
 		// Adds one more frame's deltaTime for display only; timeLeft itself is not changed here.
 		var timer = timeLeft + Time.deltaTime;
